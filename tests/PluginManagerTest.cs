@@ -23,13 +23,14 @@ namespace solvanor {
 		}
 		
 		[Fact]
-		public void missingFolderUnknownNameAndNamelessPlugin() {
+		public void missingFolderUnknownNameNamelessPluginAndNativeDll() {
 			Assert.Empty(new PluginManager(Path.Combine(sampleFolder, "missing")).listPositionTrackerPluginNames());
 			Assert.Null(new PluginManager(sampleFolder).getPositionTrackerPluginInstance("Unknown"));
 			
 			string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
 			File.Copy(typeof(NamelessPlugin).Assembly.Location, Path.Combine(folder, "Tests.dll"));
 			File.Copy(Path.Combine(sampleFolder, "SamplePlugin.dll"), Path.Combine(folder, "SamplePlugin.dll"));
+			File.WriteAllText(Path.Combine(folder, "Native.dll"), "not an assembly");
 			Assert.Equal(new string[] { "SamplePlugin" }, new PluginManager(folder).listPositionTrackerPluginNames());
 		}
 		

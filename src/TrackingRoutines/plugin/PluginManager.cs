@@ -56,9 +56,14 @@ namespace solvanor {
 				
 				ICollection<Assembly> assemblies = new List<Assembly>(dllFiles.Length);
 				foreach(var dll in dllFiles) {
-					AssemblyName an = AssemblyName.GetAssemblyName(dll);
-					Assembly assembly = Assembly.Load(an);
-					assemblies.Add(assembly);
+					try {
+						AssemblyName an = AssemblyName.GetAssemblyName(dll);
+						Assembly assembly = Assembly.Load(an);
+						assemblies.Add(assembly);
+					}
+					catch(BadImageFormatException) {
+						// not a managed assembly
+					}
 				}
 				
 				Type[] types;
