@@ -22,7 +22,7 @@ namespace solvanor {
 			var enu = positionTrackerPluginTypes.Keys.GetEnumerator();
 			int index = 0;
 			while(enu.MoveNext()) {
-				result[index++] = (string)enu.Current;
+				result[index++] = enu.Current;
 			}
 			
 			return result;
